@@ -20,6 +20,13 @@ public class GameBillingManager : MonoBehaviour {
 
 	private static Dictionary<string, int> shop_items;
 
+	void Start() {
+		// init subscribes to the store's events, so a second start must not run it again.
+		if(!ListnersAdded) {
+			init();
+		}
+	}
+
 	/// <summary>
 	/// Products and listeners must be registered before LoadStore, or the setup and purchase
 	/// results would arrive unhandled.
@@ -189,15 +196,13 @@ public class GameBillingManager : MonoBehaviour {
 		
 		if(AndroidInAppPurchaseManager.Instance.Inventory.IsProductPurchased(AndroidNativeConstants.INAPPKEY_REMOVEADS)) {
 
-			consume(restoredItems);
-
 			restoredItems+=AndroidNativeConstants.INAPPKEY_REMOVEADS;
 		}
 
 		
 		if(AndroidInAppPurchaseManager.Instance.Inventory.IsProductPurchased(AndroidNativeConstants.INAPPKEY_TRUNK_OF_COINS)) {
 		
-			consume(restoredItems);
+			consume(AndroidNativeConstants.INAPPKEY_TRUNK_OF_COINS);
 			restoredItems+= "|" + AndroidNativeConstants.INAPPKEY_TRUNK_OF_COINS;
 		}
 
@@ -205,14 +210,14 @@ public class GameBillingManager : MonoBehaviour {
 
 		if(AndroidInAppPurchaseManager.Instance.Inventory.IsProductPurchased(AndroidNativeConstants.INAPPKEY_SACK_OF_COINS)) {
 
-			consume(restoredItems);
+			consume(AndroidNativeConstants.INAPPKEY_SACK_OF_COINS);
 			restoredItems+= "|" + AndroidNativeConstants.INAPPKEY_SACK_OF_COINS;
 		}
 
 		
 		if(AndroidInAppPurchaseManager.Instance.Inventory.IsProductPurchased(AndroidNativeConstants.INAPPKEY_PITCHER_OF_COINS)) {
 
-			consume(restoredItems);
+			consume(AndroidNativeConstants.INAPPKEY_PITCHER_OF_COINS);
 
 			restoredItems+= "|" + AndroidNativeConstants.INAPPKEY_PITCHER_OF_COINS;
 		}
@@ -221,7 +226,7 @@ public class GameBillingManager : MonoBehaviour {
 
 		if(AndroidInAppPurchaseManager.Instance.Inventory.IsProductPurchased(AndroidNativeConstants.INAPPKEY_BAG_OF_COINS)) {
 
-			consume(restoredItems);
+			consume(AndroidNativeConstants.INAPPKEY_BAG_OF_COINS);
 			restoredItems+= "|" + AndroidNativeConstants.INAPPKEY_BAG_OF_COINS;
 		}
 
@@ -229,7 +234,7 @@ public class GameBillingManager : MonoBehaviour {
 	
 		if(AndroidInAppPurchaseManager.Instance.Inventory.IsProductPurchased(AndroidNativeConstants.INAPPKEY_PILE_OF_COINS)) {	
 			
-			consume(restoredItems);
+			consume(AndroidNativeConstants.INAPPKEY_PILE_OF_COINS);
 			restoredItems+= "|" + AndroidNativeConstants.INAPPKEY_PILE_OF_COINS;
 		}
 

@@ -13,6 +13,9 @@ public class GooglePlayServicesManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+		GooglePlayConnection.ActionPlayerConnected += OnAuth;
+		GooglePlayConnection.ActionPlayerDisconnected += OnAuthFailed;
+
 		// Connects automatically only when this flag is 1; it defaults to 0.
 		if(AndroidNativeConstants.signupGooglePlayServices == 1) {	
 			intializeGooglePlayServices(string.Empty);
