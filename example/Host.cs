@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public static class Host {
 	const string Usage = "usage: send OBJECT METHOD [ARG] | call CLASS METHOD [ARG] | gui LABEL | menu STATE"

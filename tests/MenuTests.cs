@@ -28,7 +28,6 @@ public class MenuTests : Scene {
 		GameConstants.wcknockoutMatch = knockoutMatch;
 		Run("menu WORLDCUP_MENU");
 		Assert.NotNull(GameObject.Find(menu));
-		GameConstants.wcknockoutMatch = 0;
 	}
 
 	[Theory]

@@ -14,6 +14,7 @@ public abstract class Scene {
 		GooglePlayConnection.state = GPConnectionState.STATE_DISCONNECTED;
 		AndroidNativeConstants.signupGooglePlayServices = 0;
 		AndroidNativeConstants.getEmail = 0;
+		GameConstants.wcknockoutMatch = 0;
 		AndroidInAppPurchaseManager.Instance.paid.Clear();
 		AndroidInAppPurchaseManager.Instance.Inventory.purchased.Clear();
 		Output(Host.BuildScene);

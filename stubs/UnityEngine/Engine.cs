@@ -44,7 +44,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		// The live scene, in the order the objects were made.
 		internal static readonly List<GameObject> live = new List<GameObject>();
-		internal readonly List<Component> components = new List<Component>();
+		readonly List<Component> components = new List<Component>();
 		public string tag = "Untagged";
 		public readonly Transform transform;
 		public bool activeSelf { get; private set; } = true;
