@@ -104,18 +104,18 @@ public class AndroidNativeConstants : MonoBehaviour {
 	private static bool CheckPackageAppIsPresent (string package)
 	{
 		
-		AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject> ("currentActivity");
+		using AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject> ("currentActivity");
 		
-		AndroidJavaObject pm = currentActivity.Call<AndroidJavaObject>("getPackageManager");
-		AndroidJavaObject launchIntent = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
+		using AndroidJavaObject pm = currentActivity.Call<AndroidJavaObject>("getPackageManager");
+		using AndroidJavaObject launchIntent = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
 		
 		int intCount = launchIntent.Call<int>("size");
 		
 		for(int i = 0; i< intCount; i++) {
 			
 			
-			AndroidJavaObject result = launchIntent.Call<AndroidJavaObject>("get", i);
+			using AndroidJavaObject result = launchIntent.Call<AndroidJavaObject>("get", i);
 			string PackageName = result.Get<string>("packageName");
 			
 			if(PackageName.CompareTo(package) == 0) {

@@ -8,14 +8,14 @@ public class GoogleDataSave : MonoBehaviour {
     private static bool checkPackageAppIsPresent(string package)
     {
 
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject pm = ca.Call<AndroidJavaObject>("getPackageManager");
-        AndroidJavaObject installedPackages = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject pm = ca.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaObject installedPackages = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
         int size = installedPackages.Call<int>("size");
         for (int i = 0; i < size; i++)
         {
-            AndroidJavaObject jo = installedPackages.Call<AndroidJavaObject>("get", i);
+            using AndroidJavaObject jo = installedPackages.Call<AndroidJavaObject>("get", i);
             string packageNew = jo.Get<string>("packageName");
             if (packageNew.CompareTo(package) == 0)
             {

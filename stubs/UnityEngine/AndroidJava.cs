@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		/// <summary>The stand-in device's installed packages: none on a new device.</summary>
 		public static readonly List<string> installedPackages = new List<string>();
 
@@ -33,6 +33,9 @@ namespace UnityEngine {
 			if (fieldName == "packageName") return (T)target;
 			throw new NotSupportedException(fieldName);
 		}
+
+		/// <summary>Releases the Java object: here, the stand-in device's answer.</summary>
+		public void Dispose() { target = null; }
 
 		public T GetStatic<T>(string fieldName) {
 			if (fieldName == "currentActivity") return (T)(object)new AndroidJavaObject("android.app.Activity");
