@@ -104,21 +104,21 @@ public class AndroidNativeConstants : MonoBehaviour {
 	private static bool CheckPackageAppIsPresent (string package)
 	{
 		
-		using AndroidJavaClass up = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject> ("currentActivity");
+		using AndroidJavaClass unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		using AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
 		
-		using AndroidJavaObject pm = currentActivity.Call<AndroidJavaObject>("getPackageManager");
-		using AndroidJavaObject launchIntent = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
+		using AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
+		using AndroidJavaObject installedPackages = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
 		
-		int intCount = launchIntent.Call<int>("size");
+		int packageCount = installedPackages.Call<int>("size");
 		
-		for(int i = 0; i< intCount; i++) {
+		for(int i = 0; i< packageCount; i++) {
 			
 			
-			using AndroidJavaObject result = launchIntent.Call<AndroidJavaObject>("get", i);
-			string PackageName = result.Get<string>("packageName");
+			using AndroidJavaObject packageInfo = installedPackages.Call<AndroidJavaObject>("get", i);
+			string packageName = packageInfo.Get<string>("packageName");
 			
-			if(PackageName.CompareTo(package) == 0) {
+			if(packageName.CompareTo(package) == 0) {
 				return  true;
 			}
 		}

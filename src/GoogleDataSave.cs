@@ -8,16 +8,16 @@ public class GoogleDataSave : MonoBehaviour {
     private static bool checkPackageAppIsPresent(string package)
     {
 
-        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        using AndroidJavaObject pm = ca.Call<AndroidJavaObject>("getPackageManager");
-        using AndroidJavaObject installedPackages = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaObject installedPackages = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
         int size = installedPackages.Call<int>("size");
         for (int i = 0; i < size; i++)
         {
-            using AndroidJavaObject jo = installedPackages.Call<AndroidJavaObject>("get", i);
-            string packageNew = jo.Get<string>("packageName");
-            if (packageNew.CompareTo(package) == 0)
+            using AndroidJavaObject packageInfo = installedPackages.Call<AndroidJavaObject>("get", i);
+            string packageName = packageInfo.Get<string>("packageName");
+            if (packageName.CompareTo(package) == 0)
             {
                 return true;
             }
